@@ -120,7 +120,7 @@ namespace SystemIconInstaller
             // endLabel
             // 
             endLabel.AutoSize = true;
-            endLabel.Location = new Point(12, 324);
+            endLabel.Location = new Point(12, 380);
             endLabel.Margin = new Padding(3);
             endLabel.Name = "endLabel";
             endLabel.Size = new Size(0, 15);

@@ -3,6 +3,7 @@
  * MouseClick is raised as a click raises it. Each test starts with none of the partner keys present.
  */
 using Microsoft.Win32;
+using System.Diagnostics;
 using System.Reflection;
 using Xunit;
 
@@ -102,6 +103,45 @@ namespace SystemIconInstaller.Tests
             Assert.True(form.estart_key);
             Assert.False(estartCheck.Visible);
             Assert.False(estartCheck.Checked);
+        }
+        [Fact]
+        public void Install_FreesPort5000_ThroughNetstatAndTaskkill()
+        {
+            CheckBox portCheck = Get<CheckBox>("portCheck");
+            portCheck.Checked = true;
+            // Nothing listens yet: netstat finds no line and nothing is ended.
+            ClickInstall();
+            Assert.EndsWith(ClosingLine, Get<Label>("endLabel").Text);
+            Assert.False(Get<Label>("endLabel").Bounds.IntersectsWith(portCheck.Bounds));
+
+            using (Process listener = Process.Start(new ProcessStartInfo
+            {
+                FileName = "python3",
+                Arguments = "-c \"import socket,time;s=socket.socket();s.bind(('127.0.0.1',5000));s.listen();print('ready',flush=True);time.sleep(60)\"",
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            }))
+            {
+                Assert.Equal("ready", listener.StandardOutput.ReadLine());
+
+                ClickInstall();
+
+                Assert.True(listener.WaitForExit(10000));
+            }
+        }
+
+        [Fact]
+        public void Install_Packages_AsksWingetForPhpPythonJavaInOrder()
+        {
+            string record = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".winget", "installed");
+            int before = File.Exists(record) ? File.ReadAllLines(record).Length : 0;
+            Get<CheckBox>("phpCheck").Checked = true;
+            Get<CheckBox>("pythonCheck").Checked = true;
+            Get<CheckBox>("javaCheck").Checked = true;
+
+            ClickInstall();
+
+            Assert.Equal(new[] { "php", "python", "java" }, File.ReadAllLines(record).Skip(before));
         }
     }
 }
