@@ -104,6 +104,7 @@ namespace SystemIconInstaller.Tests
             Assert.False(estartCheck.Visible);
             Assert.False(estartCheck.Checked);
         }
+
         [Fact]
         public void Install_FreesPort5000_ThroughNetstatAndTaskkill()
         {
