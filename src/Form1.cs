@@ -95,10 +95,13 @@ namespace SystemIconInstaller
             //5000ポートプロセスキル
             if (portCheck.Checked)
             {
+                // Only lines whose local address, the column after the protocol, ends in :5000 are
+                // kept, so neither a connection to another machine's port 5000 nor a port such as
+                // 50000 is taken.
                 ProcessStartInfo psi_netstat = new ProcessStartInfo
                 {
                     FileName = "cmd.exe",
-                    Arguments = "/c netstat -ano | findstr :5000",
+                    Arguments = "/c netstat -ano | findstr /R /C:\"[TU][CD]P *[^ ]*:5000 \"",
                     RedirectStandardOutput = true,
                     UseShellExecute = false,
                 };
@@ -162,13 +165,14 @@ namespace SystemIconInstaller
                         if (aKey == null)
                         {
                             Console.WriteLine("キーが存在しません");
+                            endLabel.Text = "E START アプリのインストールにサポートが必要です。" + "\r\n";
                         }
                         else
                         {
                             // The installer records the codes it was given under the current
                             // user's hive, and they are read back here to confirm the install.
-                            string source_code = aKey.GetValue("PartnerCode")?.ToString();
-                            string install_tag = aKey.GetValue("InstallTag")?.ToString();
+                            string source_code = aKey.GetValue("PartnerCode")?.ToString() ?? "";
+                            string install_tag = aKey.GetValue("InstallTag")?.ToString() ?? "";
                             string seikai_code = Convert.ToBase64String(Encoding.UTF8.GetBytes(source_code));
                             string seikai_tag = Convert.ToBase64String(Encoding.UTF8.GetBytes(install_tag));
                             // Both values are compared in Base64 form against fixed encodings. A

@@ -115,20 +115,30 @@ namespace SystemIconInstaller.Tests
             Assert.EndsWith(ClosingLine, Get<Label>("endLabel").Text);
             Assert.False(Get<Label>("endLabel").Bounds.IntersectsWith(portCheck.Bounds));
 
-            using (Process listener = Process.Start(new ProcessStartInfo
+            // The bystander listens on port 50000 and is a client of port 5000: it holds no local
+            // port 5000 and is left running.
+            using (Process listener = StartPython("s=socket.socket();s.bind(('127.0.0.1',5000));s.listen()"))
+            using (Process bystander = StartPython("s=socket.socket();s.bind(('127.0.0.1',50000));s.listen();c=socket.create_connection(('127.0.0.1',5000))"))
             {
-                FileName = "python3",
-                Arguments = "-c \"import socket,time;s=socket.socket();s.bind(('127.0.0.1',5000));s.listen();print('ready',flush=True);time.sleep(60)\"",
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            }))
-            {
-                Assert.Equal("ready", listener.StandardOutput.ReadLine());
-
                 ClickInstall();
 
                 Assert.True(listener.WaitForExit(10000));
+                Assert.False(bystander.WaitForExit(1000));
+                bystander.Kill();
             }
+        }
+
+        static Process StartPython(string sockets)
+        {
+            Process started = Process.Start(new ProcessStartInfo
+            {
+                FileName = "python3",
+                Arguments = "-c \"import socket,time;" + sockets + ";print('ready',flush=True);time.sleep(60)\"",
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            });
+            Assert.Equal("ready", started.StandardOutput.ReadLine());
+            return started;
         }
 
         [Fact]
