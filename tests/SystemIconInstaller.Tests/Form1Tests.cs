@@ -117,8 +117,8 @@ namespace SystemIconInstaller.Tests
 
             // The bystander listens on port 50000 and is a client of port 5000: it holds no local
             // port 5000 and is left running.
-            using (Process listener = StartPython("s=socket.socket();s.bind(('127.0.0.1',5000));s.listen()"))
-            using (Process bystander = StartPython("s=socket.socket();s.bind(('127.0.0.1',50000));s.listen();c=socket.create_connection(('127.0.0.1',5000))"))
+            using (Process listener = Listen(5000, ""))
+            using (Process bystander = Listen(50000, "c=socket.create_connection(('127.0.0.1',5000));"))
             {
                 ClickInstall();
 
@@ -128,12 +128,12 @@ namespace SystemIconInstaller.Tests
             }
         }
 
-        static Process StartPython(string sockets)
+        static Process Listen(int port, string then)
         {
             Process started = Process.Start(new ProcessStartInfo
             {
                 FileName = "python3",
-                Arguments = "-c \"import socket,time;" + sockets + ";print('ready',flush=True);time.sleep(60)\"",
+                Arguments = "-c \"import socket,time;s=socket.socket();s.setsockopt(socket.SOL_SOCKET,socket.SO_REUSEADDR,1);s.bind(('127.0.0.1'," + port + "));s.listen();" + then + "print('ready',flush=True);time.sleep(60)\"",
                 RedirectStandardOutput = true,
                 UseShellExecute = false,
             });
