@@ -126,7 +126,7 @@ namespace SystemIconInstaller
                         UseShellExecute = false,
                         CreateNoWindow = true,
                     };
-                    Process process_kill = Process.Start(psi_kill);
+                    Process.Start(psi_kill);
                 }
             }
 
@@ -215,10 +215,10 @@ namespace SystemIconInstaller
                 };
                 Process p_php = Process.Start(process_php);
 
-                // Both streams are drained before waiting, and the captured text is not used
-                // further, so a failed install shows nothing on the form.
-                string output_php = p_php.StandardOutput.ReadToEnd();
-                string error_php = p_php.StandardError.ReadToEnd();
+                // Both streams are drained before waiting, and their text is dropped, so a failed
+                // install shows nothing on the form.
+                p_php.StandardOutput.ReadToEnd();
+                p_php.StandardError.ReadToEnd();
                 p_php.WaitForExit();
             }
 
@@ -236,8 +236,8 @@ namespace SystemIconInstaller
                 };
                 Process p_python = Process.Start(process_python);
 
-                string output_python = p_python.StandardOutput.ReadToEnd();
-                string error_python = p_python.StandardError.ReadToEnd();
+                p_python.StandardOutput.ReadToEnd();
+                p_python.StandardError.ReadToEnd();
                 p_python.WaitForExit();
             }
 
@@ -255,8 +255,8 @@ namespace SystemIconInstaller
                 };
                 Process p_java = Process.Start(process_java);
 
-                string output_java = p_java.StandardOutput.ReadToEnd();
-                string error_java = p_java.StandardError.ReadToEnd();
+                p_java.StandardOutput.ReadToEnd();
+                p_java.StandardError.ReadToEnd();
                 p_java.WaitForExit();
             }
             //終了メッセージ
@@ -273,7 +273,7 @@ namespace SystemIconInstaller
                 FileName = @"https://service.estart.jp/app/qa.html",
                 UseShellExecute = true
             };
-            Process p_linkLink1 = Process.Start(process_linkLink1);
+            Process.Start(process_linkLink1);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace SystemIconInstaller
                 FileName = @"https://www.gmo-insight.jp/agreement",
                 UseShellExecute = true
             };
-            Process p_linkLink2 = Process.Start(process_linkLink2);
+            Process.Start(process_linkLink2);
         }
     }
 }
