@@ -112,11 +112,11 @@ namespace SystemIconInstaller
                 // Each line of netstat -ano ends with the owning PID, so the trailing digit run
                 // before a line break or the end of text is taken as the PID; a line ending in
                 // 1234 yields the match "1234\r\n", which is trimmed to 1234 below.
-                MatchCollection pid_arry_value = Regex.Matches(output_netstat, "[0-9]{1,}(\\r\\n|\\r|\\n|$)");
+                MatchCollection pid_array_value = Regex.Matches(output_netstat, "[0-9]{1,}(\\r\\n|\\r|\\n|$)");
                 process_netstat.WaitForExit();
                 // A PID that appears on several lines gets one taskkill per line, and the kill
                 // processes are started without waiting for them.
-                foreach (Match match in pid_arry_value)
+                foreach (Match match in pid_array_value)
                 {
                     string pid_value = Regex.Replace(match.Value, "\\r\\n|\\r|\\n", "");
                     ProcessStartInfo psi_kill = new ProcessStartInfo
@@ -268,12 +268,12 @@ namespace SystemIconInstaller
         /// </summary>
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessStartInfo process_linkLink1 = new ProcessStartInfo
+            ProcessStartInfo process_linkLabel1 = new ProcessStartInfo
             {
                 FileName = @"https://service.estart.jp/app/qa.html",
                 UseShellExecute = true
             };
-            Process.Start(process_linkLink1);
+            Process.Start(process_linkLabel1);
         }
 
         /// <summary>
@@ -281,12 +281,12 @@ namespace SystemIconInstaller
         /// </summary>
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessStartInfo process_linkLink2 = new ProcessStartInfo
+            ProcessStartInfo process_linkLabel2 = new ProcessStartInfo
             {
                 FileName = @"https://www.gmo-insight.jp/agreement",
                 UseShellExecute = true
             };
-            Process.Start(process_linkLink2);
+            Process.Start(process_linkLabel2);
         }
     }
 }
